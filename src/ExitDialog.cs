@@ -1,0 +1,62 @@
+using UnityEngine;
+public sealed class MonoPInvokeCallbackAttribute : System.Attribute {
+	public MonoPInvokeCallbackAttribute(System.Type type) {}
+}
+	
+public class ExitDialog : MonoBehaviour {
+	/// <summary>
+	/// GetKey stays true every frame the key is held, so the slide-in and the disabling repeat each
+	/// frame until release.
+	/// </summary>
+	void Update () {
+		if (Input.GetKey(KeyCode.Escape))
+		{
+			// Slides the dialog to x = 0; NoBtn slides it back to x = -10.
+			iTween.MoveTo(GameObject.Find("ExitDialog"),iTween.Hash("x", 0f,"time",0.5f,"easetype", iTween.EaseType.easeOutBack));
+			
+			// Menu buttons behind the dialog are disabled so taps cannot reach them; NoBtn must
+			// re-enable exactly this same list.
+			GameObject.Find("Play_Btn").GetComponent<tk2dButton>().enabled = false;
+			GameObject.Find("More_Btn").GetComponent<tk2dButton>().enabled = false;
+			
+			GameObject.Find("Snow_1").GetComponent<tk2dButton>().enabled = false;
+			GameObject.Find("Snow_2").GetComponent<tk2dButton>().enabled = false;
+			GameObject.Find("Snow_3").GetComponent<tk2dButton>().enabled = false;
+			GameObject.Find("Snow_4").GetComponent<tk2dButton>().enabled = false;
+			GameObject.Find("Snow_5").GetComponent<tk2dButton>().enabled = false;
+			GameObject.Find("Snow_6").GetComponent<tk2dButton>().enabled = false;
+			GameObject.Find("Snow_7").GetComponent<tk2dButton>().enabled = false;
+			GameObject.Find("Snow_8").GetComponent<tk2dButton>().enabled = false;
+			GameObject.Find("Snow_9").GetComponent<tk2dButton>().enabled = false;
+			GameObject.Find("Snow_10").GetComponent<tk2dButton>().enabled = false;
+			GameObject.Find("Snow_11").GetComponent<tk2dButton>().enabled = false;
+			
+			}	
+		}
+	/// <summary>
+	/// Closes the dialog by undoing everything Update did.
+	/// </summary>
+	void NoBtn()
+	{
+		iTween.MoveTo(GameObject.Find("ExitDialog"),iTween.Hash("x", -10f,"time",0.5f,"easetype", iTween.EaseType.easeOutBack));
+		
+		GameObject.Find("Play_Btn").GetComponent<tk2dButton>().enabled = true;
+		GameObject.Find("More_Btn").GetComponent<tk2dButton>().enabled = true;
+		
+		GameObject.Find("Snow_1").GetComponent<tk2dButton>().enabled = true;
+		GameObject.Find("Snow_2").GetComponent<tk2dButton>().enabled = true;
+		GameObject.Find("Snow_3").GetComponent<tk2dButton>().enabled = true;
+		GameObject.Find("Snow_4").GetComponent<tk2dButton>().enabled = true;
+		GameObject.Find("Snow_5").GetComponent<tk2dButton>().enabled = true;
+		GameObject.Find("Snow_6").GetComponent<tk2dButton>().enabled = true;
+		GameObject.Find("Snow_7").GetComponent<tk2dButton>().enabled = true;
+		GameObject.Find("Snow_8").GetComponent<tk2dButton>().enabled = true;
+		GameObject.Find("Snow_9").GetComponent<tk2dButton>().enabled = true;
+		GameObject.Find("Snow_10").GetComponent<tk2dButton>().enabled = true;
+		GameObject.Find("Snow_11").GetComponent<tk2dButton>().enabled = true;
+	}
+	void YesBtn()
+	{
+		Application.Quit();
+	}
+}
