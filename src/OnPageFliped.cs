@@ -26,6 +26,7 @@ public class OnPageFliped : MonoBehaviour
     public void OnFliped_Fun()
     {
         num++;
+        GameManager.Instance.PageNumber = num * 2;
     }
 
 
