@@ -189,13 +189,10 @@ public class Drag5 : MonoBehaviour {
                             // ingredient layers are not checked and can go below zero.
                             if (GameObject.Find("Mixing_Layer").GetComponent<tk2dSprite>().color.a >= 1)
                             {
-                                // This removes a component of type Drag, not this Drag5, so that
-                                // Destroy does not stop this handler.
-                                Destroy(GameObject.Find("Mixer").GetComponent<Drag>());
+                                // Removing this Drag5 ends the mixer's drags, so it stays gone and
+                                // the flag below is raised once.
+                                Destroy(GameObject.Find("Mixer").GetComponent<Drag5>());
                                 iTween.MoveTo(GameObject.Find("Mixer"), iTween.Hash("x", 8f, "time", .1f, "easetype", iTween.EaseType.easeInBack));
-                                // Since this Drag5 stays on the mixer, this branch and the flag
-                                // assignment can run again on later frames while the mixer is held
-                                // in the box.
                                 GameManager.Instance.i_isNext5 = true;
                                 if (GameObject.Find("Mixing_S").GetComponent<AudioSource>().isPlaying)
                                 {
