@@ -207,7 +207,7 @@ public class SceneSeven : MonoBehaviour
         // 4 + 7 = 11 s after the bar started, which is 1 s past the bar's 10 s.
         yield return new WaitForSeconds(7);
 
-        Destroy(GameObject.Find("Laddle").AddComponent<Drag7>());
+        Destroy(GameObject.Find("Laddle").GetComponent<Drag7>());
 
     }
 
@@ -269,7 +269,7 @@ public class SceneSeven : MonoBehaviour
 
         }
 
-        Destroy(GameObject.Find("Laddle").AddComponent<Drag7>());
+        Destroy(GameObject.Find("Laddle").GetComponent<Drag7>());
 
     }
 
