@@ -102,11 +102,7 @@ namespace UnityEngine
             get { return active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
         }
 
-        public void SetActive(bool value)
-        {
-            active = value;
-            if (!value) Engine.gone.Add(name);
-        }
+        public void SetActive(bool value) { active = value; }
 
         public static GameObject Find(string name) { return Engine.Find(name); }
 
