@@ -1,0 +1,59 @@
+using UnityEngine;
+using Xunit;
+
+/// <summary>Jobs 13 and 14: frying and grilling.</summary>
+public class CookingTests
+{
+    /// <summary>The tray set in place tips the pieces into the fryer; the ladle has come in at the end.</summary>
+    static readonly string[] Fry = { "wait 1.2", "press Tray_1", "move 1 1", "release", "show Tray_1", "wait 8.5" };
+
+    [Fact]
+    public void FryingInTimeLiftsTheFriedFoodOntoTheTrayAndNextServesIt()
+    {
+        string[] lines = Play.Run(g => g.i_isFish = 4, "Scene7", "wait 1.1", "show Tray_1", "show Hand_1", Fry,
+            "show F_P1", "show R_F_4 (2)", "show Laddle", "press Laddle", "move 1.5 0", "show H_Bar_Nugt", "wait 1", "show H_Bar_Nugt",
+            "show R_F_4 (3)", "move -2.6 -1.3", "show R_F_4 (1)", "show GoodJob", "show Frying_S", "show Oven_S", "release",
+            "wait 0.5", "show Next_Btn", "click Next_Btn", "wait 0.9", "show Next_Btn", "wait 0.2");
+        Assert.Contains("pos (-2.71, -1.31)", Play.Lines(lines, "Tray_1:")[0]);
+        Assert.Contains("pos (-3.68, -1.12)", Play.Line(lines, "Hand_1:"));
+        Assert.Contains("pos (0.33, 1.88) scale (0.78, 0.78) rot -30.0", Play.Lines(lines, "Tray_1:")[1]);
+        Assert.Contains("0.00 playing False button True parent Fry_Base", Play.Line(lines, "F_P1:"));
+        Assert.Contains("alpha 1.0", Play.Line(lines, "R_F_4 (2):"));
+        Assert.Contains("pos (-2.45, 0.45)", Play.Line(lines, "Laddle:"));
+        Assert.Equal(Play.Lines(lines, "H_Bar_Nugt:")[0], Play.Lines(lines, "H_Bar_Nugt:")[1]);
+        Assert.Contains("parent Laddle", Play.Line(lines, "R_F_4 (3):"));
+        Assert.Contains("scale (2.00, 2.00) rot 0.0 sprite - alpha 1.00 playing False button True parent Tray_1", Play.Line(lines, "R_F_4 (1):"));
+        Assert.Contains("playing True", Play.Line(lines, "GoodJob:"));
+        Assert.Contains("playing False", Play.Line(lines, "Frying_S:"));
+        Assert.Contains("playing False", Play.Line(lines, "Oven_S:"));
+        Assert.Contains("pos (4.00, 2.37)", Play.Lines(lines, "Next_Btn:")[0]);
+        Assert.Equal(new[] { "Unity ad shown", Play.Lines(lines, "Next_Btn:")[1], "scene Scene9", "Fish :4" }, lines[^4..]);
+    }
+
+    [Fact]
+    public void TooLateTheFoodBurnsTheLadleNoLongerDragsAndRetryStartsAnew()
+    {
+        string[] lines = Play.Run("Scene7", Fry, "wait 7", "show Oh_No_S", "show SmokeParticle_2", "show Retry_Btn",
+            "press Laddle", "move 1.5 0", "show Laddle", "show R_F_5", "move -2.6 -1.3", "release", "wait 1", "show Next_Btn");
+        Assert.Contains("playing True", Play.Line(lines, "Oh_No_S:"));
+        Assert.Equal(new Color(0, 0, 0, 1), Play.Sprite("R_F_5").color);
+        Assert.Contains("playing True", Play.Line(lines, "SmokeParticle_2:"));
+        Assert.Contains("pos (0.00, 0.00)", Play.Line(lines, "Retry_Btn:"));
+        Assert.Contains("pos (-2.45, 0.45)", Play.Line(lines, "Laddle:"));
+        Assert.Contains("parent -", Play.Line(lines, "R_F_5:"));
+        Assert.Contains("pos (0.00, 8.00)", Play.Line(lines, "Next_Btn:"));
+
+        lines = Play.Run("Scene7", Fry, "wait 7", "click Retry_Btn", "wait 0.6", "wait 1", "show Tray_1");
+        Assert.Equal(new[] { "scene Scene7", "scene Scene7" }, Play.Lines(lines, "scene").ToArray());
+        Assert.Contains("pos (-2.71, -1.31) scale (1.00, 1.00) rot 0.0", Play.Lines(lines, "Tray_1:")[1]);
+        Assert.False(GameManager.Instance.b_isFry_Done);
+    }
+
+    [Fact]
+    public void TheFriedFoodIsLiftedOnlyOnce()
+    {
+        string[] lines = Play.Run(g => g.i_isFish = 1, "Scene7", Fry, "press Laddle", "move 1.5 0", "move -2.6 -1.3",
+            "move 1.5 0", "show R_F_1", "release");
+        Assert.Contains("parent Tray_1", Play.Line(lines, "R_F_1:"));
+    }
+}
