@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using Xunit;
 
@@ -55,5 +56,56 @@ public class CookingTests
         string[] lines = Play.Run(g => g.i_isFish = 1, "Scene7", Fry, "press Laddle", "move 1.5 0", "move -2.6 -1.3",
             "move 1.5 0", "show R_F_1", "release");
         Assert.Contains("parent Tray_1", Play.Line(lines, "R_F_1:"));
+    }
+
+    /// <summary>The charcoal dropped on the grill; by the end the trays, picker and pieces have come in.</summary>
+    static readonly string[] Fire = { "wait 1.1", "press Charcol", "move -0.5 -1.3", "release", "show Charcol", "wait 4" };
+
+    /// <summary>The picker takes the piece at x, cooks it over the grill and sets it on the tray.</summary>
+    static string[] Grill(float x)
+    {
+        return new[] { "press Picker", FormattableString.Invariant($"move {x} -1.17"), "move 0 1.5", "wait 3.4", "move 3 0.1", "release" };
+    }
+
+    [Fact]
+    public void GrillingFiresTheCharcoalThenThePickerCooksTheFourPiecesInTurn()
+    {
+        string[] lines = Play.Run("Scene8", "wait 1.1", "show Hand_1", Fire, "show Fire_S", "show Charcol_Fired",
+            "show Gril (1)", "show SmokeParticle", "show Picker", "show Table (1)", "press Picker", "move -4.8 -1.17", "show F_P1",
+            "move 0 1.5", "wait 1", "show Gril_F_S", "wait 2.4", "show TaskParticle", "move 3 0.1", "release", "show F_P1",
+            Grill(-3.6f), Grill(-2.4f), Grill(-1.2f), "show F_P4", "wait 1", "show GoodJob", "show Next_Btn", "click Next_Btn", "wait 1.1");
+        Assert.Contains("pos (-4.22, -1.12)", Play.Line(lines, "Hand_1:"));
+        Assert.Contains("pos (0.00, -1.46)", Play.Line(lines, "Charcol:"));
+        Assert.Contains("playing True", Play.Line(lines, "Fire_S:"));
+        Assert.Contains("alpha 1.00", Play.Line(lines, "Charcol_Fired:"));
+        Assert.Contains("alpha 1.00", Play.Line(lines, "Gril (1):"));
+        Assert.Contains("playing True", Play.Line(lines, "SmokeParticle:"));
+        Assert.Contains("pos (-2.00, 2.21)", Play.Line(lines, "Picker:"));
+        Assert.Contains("pos (-3.00, -1.17)", Play.Line(lines, "Table (1):"));
+        Assert.Contains("parent P_Collider_Obj", Play.Lines(lines, "F_P1:")[0]);
+        Assert.Contains("playing True", Play.Line(lines, "Gril_F_S:"));
+        Assert.Contains("playing True", Play.Line(lines, "TaskParticle:"));
+        Assert.Contains("parent Tray_1", Play.Lines(lines, "F_P1:")[1]);
+        Assert.Contains("parent Tray_1", Play.Line(lines, "F_P4:"));
+        Assert.Contains(" F_G :5", lines);
+        Assert.Contains("playing True", Play.Line(lines, "GoodJob:"));
+        Assert.Contains("pos (4.00, 2.50)", Play.Line(lines, "Next_Btn:"));
+        Assert.Equal(new[] { "scene Scene8", "scene Scene9" }, Play.Lines(lines, "scene").ToArray());
+    }
+
+    [Fact]
+    public void APieceOutOfTurnIsLeftOnTheTable()
+    {
+        string[] lines = Play.Run("Scene8", Fire, Grill(-4.8f), "press Picker", "move -2.4 -1.17", "show F_P3", "release");
+        Assert.Contains(" F_G :2", lines);
+        Assert.Contains("parent Table (1)", Play.Line(lines, "F_P3:"));
+    }
+
+    [Fact]
+    public void AnUncookedPieceIsNotSetOnTheTray()
+    {
+        string[] lines = Play.Run("Scene8", Fire, "press Picker", "move -4.8 -1.17", "move 3 0.1", "wait 0.5", "show F_P1", "release");
+        Assert.Contains("parent P_Collider_Obj", Play.Line(lines, "F_P1:"));
+        Assert.Empty(Play.Lines(lines, " F_G"));
     }
 }
