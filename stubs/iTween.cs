@@ -192,7 +192,7 @@ public class iTweenPath : MonoBehaviour
 
     public static Vector3[] GetPath(string requestedName)
     {
-        foreach (GameObject go in Engine.Objects)
+        foreach (GameObject go in Engine.objects)
         {
             iTweenPath found = go.activeInHierarchy ? go.components.Find(c => c is iTweenPath p && p.pathName == requestedName) as iTweenPath : null;
             if (found != null) return (Vector3[])found.nodes.Clone();
