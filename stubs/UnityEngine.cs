@@ -372,9 +372,13 @@ namespace UnityEngine
 
         internal static void Keep(Object obj)
         {
-            GameObject go = obj as GameObject ?? ((Component)obj).gameObject;
+            Root(obj as GameObject ?? ((Component)obj).gameObject).kept = true;
+        }
+
+        static GameObject Root(GameObject go)
+        {
             while (go.transform.parent != null) go = go.transform.parent.gameObject;
-            go.kept = true;
+            return go;
         }
 
         internal static void RequestLoad(int index, string name)
@@ -394,18 +398,12 @@ namespace UnityEngine
         {
             foreach (GameObject go in objects.ToArray())
             {
-                if (!IsKept(go)) Remove(go);
+                if (!Root(go).kept) Remove(go);
             }
             gone.Clear();
             loadedLevel = index;
             Print("scene " + BuildSettings[index]);
             SceneBuilder(BuildSettings[index]);
-        }
-
-        static bool IsKept(GameObject go)
-        {
-            while (go.transform.parent != null) go = go.transform.parent.gameObject;
-            return go.kept;
         }
 
         static void Remove(GameObject go)
@@ -421,16 +419,6 @@ namespace UnityEngine
         static bool Live(Component c)
         {
             return !c.destroyed && c.gameObject.activeInHierarchy;
-        }
-
-        static List<Component> Scripts(GameObject go)
-        {
-            List<Component> list = new List<Component>();
-            foreach (Component c in go.components)
-            {
-                if (Live(c)) list.Add(c);
-            }
-            return list;
         }
 
         /// <summary>Runs one frame.</summary>
@@ -479,17 +467,15 @@ namespace UnityEngine
                 else if (obj is Component c) { c.destroyed = true; c.gameObject.components.Remove(c); }
             }
             toDestroy.Clear();
-            coroutines.RemoveAll(co => co.owner.destroyed);
-            if (pressed != null && pressed.destroyed) pressed = null;
 
             if (pendingLevel >= 0)
             {
                 int level = pendingLevel;
                 pendingLevel = -2;
                 Load(level);
-                coroutines.RemoveAll(co => co.owner.destroyed);
-                if (pressed != null && pressed.destroyed) pressed = null;
             }
+            coroutines.RemoveAll(co => co.owner.destroyed);
+            if (pressed != null && pressed.destroyed) pressed = null;
             mouseDown = mouseUp = false;
             keys.Clear();
         }
@@ -575,16 +561,13 @@ namespace UnityEngine
             co.wakeTime = co.routine.Current is WaitForSeconds wait ? time + wait.seconds : 0;
         }
 
-        static int SendToScripts(GameObject go, string methodName, object[] args)
+        /// <summary>A message from the engine to the live scripts of an object; none need receive it.</summary>
+        static void SendToScripts(GameObject go, string methodName, object[] args)
         {
-            int received = 0;
-            foreach (Component c in Scripts(go))
+            foreach (Component c in go.components.ToArray())
             {
-                if (Method(c.GetType(), methodName, args) == null) continue;
-                received++;
-                Call(c, methodName, args);
+                if (Live(c)) Call(c, methodName, args);
             }
-            return received;
         }
 
         internal static void SendMessage(GameObject go, string methodName, object[] args)

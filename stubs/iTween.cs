@@ -25,6 +25,7 @@ public class iTween : MonoBehaviour
     Vector3 from;
     Vector3 to;
     Vector3[] path;
+    float pathLength;
 
     public static Hashtable Hash(params object[] args)
     {
@@ -61,7 +62,7 @@ public class iTween : MonoBehaviour
 
     static void Launch(GameObject target, string kind, Hashtable args)
     {
-        Stop(target, kind == "shake" ? "shake" : kind);
+        Stop(target, kind);
         iTween tween = target.AddComponent<iTween>();
         tween.kind = kind;
         tween.args = args;
@@ -87,24 +88,19 @@ public class iTween : MonoBehaviour
         if (kind == "move") from = isLocal ? transform.localPosition : transform.position;
         else if (kind == "scale") from = transform.localScale;
         else from = transform.localEulerAngles;
-        to = from;
-        if (kind == "scale") to = (Vector3)args["scale"];
-        if (kind == "move" || kind == "rotate")
-        {
-            to = new Vector3(Number(args, "x", from.x), Number(args, "y", from.y), Number(args, "z", from.z));
-        }
+        to = kind == "scale" ? (Vector3)args["scale"] : new Vector3(Number(args, "x", from.x), Number(args, "y", from.y), Number(args, "z", from.z));
         float distance = (to - from).magnitude;
         if (kind == "move" && args.ContainsKey("path"))
         {
             Vector3[] nodes = args["path"] as Vector3[];
-            path = new Vector3[nodes == null ? 0 : nodes.Length + 1];
-            distance = 0f;
+            path = new Vector3[nodes == null || nodes.Length == 0 ? 0 : nodes.Length + 1];
+            if (path.Length > 0) path[0] = from;
             for (int i = 1; i < path.Length; i++)
             {
-                path[0] = from;
                 path[i] = nodes[i - 1];
-                distance += (path[i] - path[i - 1]).magnitude;
+                pathLength += (path[i] - path[i - 1]).magnitude;
             }
+            distance = pathLength;
         }
         duration = args.ContainsKey("speed") ? distance / Number(args, "speed", 1f) : Number(args, "time", 1f);
     }
@@ -148,8 +144,9 @@ public class iTween : MonoBehaviour
             transform.localEulerAngles = progress >= 1f ? from : from + new Vector3(Shake(amount.x), Shake(amount.y), Shake(amount.z));
             return;
         }
-        Vector3 value = from + (to - from) * v;
-        if (path != null) value = path.Length == 0 ? (isLocal ? transform.localPosition : transform.position) : OnPath(Math.Max(0f, Math.Min(1f, v)));
+        // An empty path moves nothing; its timing and callback still run.
+        if (path != null && path.Length == 0) return;
+        Vector3 value = path != null ? OnPath(Math.Max(0f, Math.Min(1f, v))) : from + (to - from) * v;
         if (kind == "scale") transform.localScale = value;
         else if (kind == "rotate") transform.localEulerAngles = value;
         else if (isLocal) transform.localPosition = value;
@@ -160,9 +157,7 @@ public class iTween : MonoBehaviour
 
     Vector3 OnPath(float v)
     {
-        float total = 0f;
-        for (int i = 1; i < path.Length; i++) total += (path[i] - path[i - 1]).magnitude;
-        float left = v * total;
+        float left = v * pathLength;
         for (int i = 1; i < path.Length; i++)
         {
             float length = (path[i] - path[i - 1]).magnitude;
