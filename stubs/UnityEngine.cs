@@ -570,7 +570,8 @@ namespace UnityEngine
             }
         }
 
-        internal static void SendMessage(GameObject go, string methodName, object[] args)
+        /// <summary>iTween's callbacks pass requireReceiver false: then none need receive it.</summary>
+        internal static void SendMessage(GameObject go, string methodName, object[] args, bool requireReceiver = true)
         {
             int received = 0;
             foreach (Component c in go.components.ToArray())
@@ -579,7 +580,7 @@ namespace UnityEngine
                 received++;
                 Call(c, methodName, args);
             }
-            if (received == 0) Print("error SendMessage " + methodName + " has no receiver!");
+            if (received == 0 && requireReceiver) Print("error SendMessage " + methodName + " has no receiver!");
         }
 
         static MethodInfo Method(Type type, string methodName, object[] args)

@@ -173,7 +173,7 @@ public class iTween : MonoBehaviour
         Destroy(this);
         if (!args.ContainsKey("oncomplete")) return;
         GameObject target = args.ContainsKey("oncompletetarget") ? (GameObject)args["oncompletetarget"] : gameObject;
-        target.SendMessage((string)args["oncomplete"]);
+        Engine.SendMessage(target, (string)args["oncomplete"], null, false);
     }
 }
 

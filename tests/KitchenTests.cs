@@ -48,6 +48,7 @@ public class KitchenTests
     {
         string[] lines = Play.Run(g => g.i_isFish = 3, "Scene4", "wait 0.1", "show F_P2", "show F_P2 (1)", CoatAll().ToArray(),
             "show F_P4", "show GoodJob", "wait 1", "show Next_Btn", "click Next_Btn", "wait 1.1", "wait 3", "show Mix", "click Step_2", "wait 0.1");
+        Assert.Empty(Play.Lines(lines, "error"));
         Assert.Contains("sprite Fish_C2 alpha 1.00", Play.Line(lines, "F_P2:"));
         Assert.Contains("sprite Fish_C22 alpha 0.00", Play.Line(lines, "F_P2 (1):"));
         Assert.Contains("F_P4 Ready", lines);
