@@ -5,11 +5,11 @@ public sealed class MonoPInvokeCallbackAttribute : System.Attribute {
 	
 public class ExitDialog : MonoBehaviour {
 	/// <summary>
-	/// GetKey stays true every frame the key is held, so the slide-in and the disabling repeat each
-	/// frame until release.
+	/// GetKeyDown is true only on the frame the key goes down, so a key still held from the scene
+	/// before does not open the dialog.
 	/// </summary>
 	void Update () {
-		if (Input.GetKey(KeyCode.Escape))
+		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 			// Slides the dialog to x = 0; NoBtn slides it back to x = -10.
 			iTween.MoveTo(GameObject.Find("ExitDialog"),iTween.Hash("x", 0f,"time",0.5f,"easetype", iTween.EaseType.easeOutBack));

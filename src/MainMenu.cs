@@ -52,7 +52,7 @@ public class MainMenu : MonoBehaviour {
 	}
 	void Update () {
 		// Loads the scene one build index back, so the menu must not be at index 0.
-		if (Input.GetKey(KeyCode.Escape))
+		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 			Application.LoadLevel(Application.loadedLevel-1);
 		}	

@@ -93,8 +93,8 @@ public class OnPageFliped : MonoBehaviour
     
     void Update()
     {
-            // GetKey stays true on every frame the key is held.
-            if (Input.GetKey(KeyCode.Escape))
+            // GetKeyDown is true only on the frame the key goes down, so a held key goes back once.
+            if (Input.GetKeyDown(KeyCode.Escape))
             {
 
                 Application.LoadLevel("MainMenu");

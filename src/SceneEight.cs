@@ -92,9 +92,8 @@ public class SceneEight : MonoBehaviour {
 	}
 	// Update is called once per frame
 	void Update () {
-		// GetKey is true on every frame the key is held, so the load is requested repeatedly until
-		// the scene changes.
-		if (Input.GetKey (KeyCode.Escape)) {
+		// GetKeyDown is true only on the frame the key goes down, so a held key goes back one step.
+		if (Input.GetKeyDown (KeyCode.Escape)) {
 
             Application.LoadLevel("Example_1_Basic Book");
 

@@ -198,7 +198,7 @@ public class SceneFive : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		if (Input.GetKey (KeyCode.Escape)) {
+		if (Input.GetKeyDown (KeyCode.Escape)) {
 
             Application.LoadLevel("Scene2");
 

@@ -39,7 +39,7 @@ public class SceneOne : MonoBehaviour {
 	void Update () {
         // Escape goes to the previous scene in build order; in the first scene that index would be
         // -1.
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             Application.LoadLevel(Application.loadedLevel - 1);
         }

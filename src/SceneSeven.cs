@@ -301,9 +301,8 @@ public class SceneSeven : MonoBehaviour
     void Update()
     {
 
-        // GetKey stays true on every frame the key is held, so the load can be requested more than
-        // once.
-        if (Input.GetKey(KeyCode.Escape))
+        // GetKeyDown is true only on the frame the key goes down, so a held key goes back one step.
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
 
             Application.LoadLevel("Scene2");

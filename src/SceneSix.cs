@@ -106,7 +106,7 @@ public class SceneSix : MonoBehaviour {
     void Update()
     {
 
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
 
             Application.LoadLevel("Scene2");

@@ -135,9 +135,8 @@ public class SceneThree : MonoBehaviour {
 
     // Update is called once per frame
     void Update() {
-        // GetKey is true on every frame the key is held, so LoadLevel can be called more than once
-        // before the scene changes.
-        if (Input.GetKey(KeyCode.Escape)) {
+        // GetKeyDown is true only on the frame the key goes down, so a held key goes back one step.
+        if (Input.GetKeyDown(KeyCode.Escape)) {
             Application.LoadLevel("Scene2");
         }
 

@@ -88,7 +88,7 @@ public class SceneTwo : MonoBehaviour {
 
     // Update is called once per frame
     void Update() {
-        if (Input.GetKey(KeyCode.Escape)) {
+        if (Input.GetKeyDown(KeyCode.Escape)) {
             Application.LoadLevel("Example_1_Basic Book");
         }
     }

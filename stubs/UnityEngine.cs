@@ -279,7 +279,8 @@ namespace UnityEngine
     public static class Input
     {
         public static Vector3 mousePosition { get { return Engine.pointer; } }
-        public static bool GetKey(KeyCode key) { return Engine.keys.Contains(key); }
+        /// <summary>True on the frame the key goes down, not on the later frames it is held.</summary>
+        public static bool GetKeyDown(KeyCode key) { return Engine.keys.Contains(key) && !Engine.keysBefore.Contains(key); }
         public static bool GetMouseButtonDown(int button) { return button == 0 && Engine.mouseDown; }
     }
 
@@ -315,6 +316,7 @@ namespace UnityEngine
         public static bool mouseUp;
         public static GameObject pressTarget;
         public static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>();
+        internal static readonly HashSet<KeyCode> keysBefore = new HashSet<KeyCode>();
         public static bool quit;
 
         internal static readonly List<GameObject> objects = new List<GameObject>();
@@ -334,7 +336,7 @@ namespace UnityEngine
         {
             objects.Clear(); gone.Clear(); coroutines.Clear(); toDestroy.Clear(); overlaps.Clear();
             time = 0; frame = 0; loadedLevel = -1; pendingLevel = -2; pressed = null; pressTarget = null;
-            mouseDown = mouseHeld = mouseUp = quit = false; keys.Clear(); Cursor.visible = true;
+            mouseDown = mouseHeld = mouseUp = quit = false; keys.Clear(); keysBefore.Clear(); Cursor.visible = true;
         }
 
         internal static int NextId() { return ++lastId; }
@@ -477,6 +479,8 @@ namespace UnityEngine
             coroutines.RemoveAll(co => co.owner.destroyed);
             if (pressed != null && pressed.destroyed) pressed = null;
             mouseDown = mouseUp = false;
+            keysBefore.Clear();
+            keysBefore.UnionWith(keys);
             keys.Clear();
         }
 

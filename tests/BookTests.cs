@@ -65,9 +65,11 @@ public class BookTests
     [InlineData("Scene6", "Scene2")]
     [InlineData("Scene7", "Scene2")]
     [InlineData("Scene8", "Example_1_Basic Book")]
-    public void EscapeGoesBack(string scene, string back)
+    public void EscapeHeldGoesBackOneStep(string scene, string back)
     {
-        string[] lines = Play.Run(scene, "wait 0.1", "key Escape");
+        string[] lines = Play.Run(scene, "wait 0.1", "key Escape", "key Escape", "key Escape", "wait 0.5", "show Play_Btn");
         Assert.Equal(new[] { "scene " + scene, "scene " + back }, Play.Lines(lines, "scene").ToArray());
+        Assert.Empty(Play.Lines(lines, "error"));
+        Assert.Contains("button True", Play.Line(lines, "Play_Btn:"));
     }
 }
