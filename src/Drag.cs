@@ -52,6 +52,7 @@ public class Drag : MonoBehaviour {
                             GameObject.Find("Scene_3").GetComponent<SceneThree>().Egg1_Rotate();
                             // Removing this component ends any more drags of the egg. Until then
                             // the drop zone check runs on every drag frame.
+                            Cursor.visible = true;
                             Destroy(GameObject.Find("Egg1").GetComponent<Drag>());
                         }
                     }
@@ -66,6 +67,7 @@ public class Drag : MonoBehaviour {
                         if (gameObject.transform.position.y < 0.82f) {
                             GameObject.Find("Egg2").transform.localPosition = new Vector2(0f, 0f);
                             GameObject.Find("Scene_3").GetComponent<SceneThree>().Egg2_Rotate();
+                            Cursor.visible = true;
                             Destroy(GameObject.Find("Egg2").GetComponent<Drag>());
                         }
                     }
@@ -80,6 +82,7 @@ public class Drag : MonoBehaviour {
                         if (gameObject.transform.position.y < 0.82f) {
                             GameObject.Find("Egg3").transform.localPosition = new Vector2(0f, 0f);
                             GameObject.Find("Scene_3").GetComponent<SceneThree>().Egg3_Rotate();
+                            Cursor.visible = true;
                             Destroy(GameObject.Find("Egg3").GetComponent<Drag>());
                         }
                     }
@@ -105,9 +108,10 @@ public class Drag : MonoBehaviour {
                             }
 
                             // Once the blend is complete, the Drag component is removed. OnMouseUp
-                            // can still fire for the drag in progress and puts the mixer back at
-                            // its old position.
+                            // no longer runs for the drag in progress, so the cursor is shown again
+                            // here and the mixer leaves instead of going back.
                             if (GameObject.Find("Yolk_Layer").GetComponent<tk2dSprite>().color.a >= 1f) {
+                                Cursor.visible = true;
                                 Destroy(GameObject.Find("Mixer").GetComponent<Drag>());
                                 iTween.MoveTo(GameObject.Find("Mixer"), iTween.Hash("x", 8f, "time", 0.1f, "easetype", iTween.EaseType.easeInBack));
                                 GameManager.Instance.i_isNext4 = true;

@@ -180,8 +180,10 @@ public class Drag1 : MonoBehaviour {
                                 {
                                     GameObject.Find("Mixing_S").GetComponent<AudioSource>().Stop();
                                 }
-                                // Removing this component ends further drag handling, but the
-                                // OnMouseUp for the current press may still run on it.
+                                // Removing this component ends further drag handling, and the
+                                // OnMouseUp for the current press no longer runs, so the cursor
+                                // is shown again here.
+                                Cursor.visible = true;
                                 Destroy(GameObject.Find("F_P1").GetComponent<Drag1>());
                             }
                         }
@@ -209,6 +211,7 @@ public class Drag1 : MonoBehaviour {
                                 {
                                     GameObject.Find("Mixing_S").GetComponent<AudioSource>().Stop();
                                 }
+                                Cursor.visible = true;
                                 Destroy(GameObject.Find("F_P2").GetComponent<Drag1>());
                             }
                         }
@@ -239,6 +242,7 @@ public class Drag1 : MonoBehaviour {
                                     GameObject.Find("Mixing_S").GetComponent<AudioSource>().Stop();
                                 }
                                 GameManager.Instance.b_isF_P_3 = false;
+                                Cursor.visible = true;
                                 Destroy(GameObject.Find("F_P3").GetComponent<Drag1>());
                             }
                         }
@@ -266,6 +270,7 @@ public class Drag1 : MonoBehaviour {
                                     GameObject.Find("Mixing_S").GetComponent<AudioSource>().Stop();
                                 }
                                 GameManager.Instance.b_isF_P_4 = false;
+                                Cursor.visible = true;
                                 Destroy(GameObject.Find("F_P4").GetComponent<Drag1>());
                             }
                         }

@@ -73,7 +73,9 @@ public class Drag5 : MonoBehaviour {
                             GameObject.Find("Item_1").transform.position = new Vector2(1f, 1f);
                             GameObject.Find("Scene_5").GetComponent<SceneFive>().Item_1_Rotate();
                             // Only this Drag5 is removed, so later frames skip this block. The
-                            // release of the current press can still reset the position.
+                            // release of the current press no longer runs OnMouseUp, so the
+                            // cursor is shown again here.
+                            Cursor.visible = true;
                             Destroy(GameObject.Find("Item_1").GetComponent<Drag5>());
                         }
                     }
@@ -98,6 +100,7 @@ public class Drag5 : MonoBehaviour {
                             iTween.ScaleTo(GameObject.Find("Item_2"), iTween.Hash("scale", new Vector3(1f, 1f, 1f), "time", .5f, "easetype", iTween.EaseType.easeOutBack));
                             GameObject.Find("Item_2").transform.position = new Vector2(1f, 1f);
                             GameObject.Find("Scene_5").GetComponent<SceneFive>().Item_2_Rotate();
+                            Cursor.visible = true;
                             Destroy(GameObject.Find("Item_2").GetComponent<Drag5>());
                         }
                     }
@@ -125,6 +128,7 @@ public class Drag5 : MonoBehaviour {
                             iTween.ScaleTo(GameObject.Find("Item_3"), iTween.Hash("scale", new Vector3(0.6f, 0.6f, 1f), "time", .5f, "easetype", iTween.EaseType.easeOutBack));
                             GameObject.Find("Item_3").transform.position = new Vector2(2.102489f, 0.5885434f);
                             GameObject.Find("Scene_5").GetComponent<SceneFive>().Item_3_Rotate();
+                            Cursor.visible = true;
                             Destroy(GameObject.Find("Item_3").GetComponent<Drag5>());
                         }
                     }
@@ -150,6 +154,7 @@ public class Drag5 : MonoBehaviour {
                             iTween.ScaleTo(GameObject.Find("Item_4"), iTween.Hash("scale", new Vector3(0.7f, 0.7f, 1f), "time", .5f, "easetype", iTween.EaseType.easeOutBack));
                             GameObject.Find("Item_4").transform.position = new Vector2(1.481442f, 1.053494f);
                             GameObject.Find("Scene_5").GetComponent<SceneFive>().Item_4_Rotate();
+                            Cursor.visible = true;
                             Destroy(GameObject.Find("Item_4").GetComponent<Drag5>());
                         }
                     }
@@ -191,6 +196,7 @@ public class Drag5 : MonoBehaviour {
                             {
                                 // Removing this Drag5 ends the mixer's drags, so it stays gone and
                                 // the flag below is raised once.
+                                Cursor.visible = true;
                                 Destroy(GameObject.Find("Mixer").GetComponent<Drag5>());
                                 iTween.MoveTo(GameObject.Find("Mixer"), iTween.Hash("x", 8f, "time", .1f, "easetype", iTween.EaseType.easeInBack));
                                 GameManager.Instance.i_isNext5 = true;
@@ -295,8 +301,8 @@ public class Drag5 : MonoBehaviour {
             }
         }
 
-        // Runs for every release, including one that follows a successful drop, so this can undo
-        // the in-bowl placement set during the drag.
+        // Runs for a release that did not end in a drop; a drop removed this Drag5, so the in-bowl
+        // placement and the finished mixer's exit stay.
         transform.localPosition = GameManager.Instance.is_Old_Pos;
 
     }

@@ -174,7 +174,8 @@ public class Drag6: MonoBehaviour
 							GameObject.Find("F_P1").transform.parent = GameObject.Find("Tray_2").transform;
 							// Removing this component ends dragging for the piece. OnMouseUp then
 							// no longer runs for it, so it keeps its snapped slot instead of
-							// returning to is_Old_Pos.
+							// returning to is_Old_Pos, and the cursor is shown again here.
+							Cursor.visible = true;
 							Destroy(GameObject.Find("F_P1").GetComponent<Drag6>());
 							if(GameObject.Find("Mixing_S").GetComponent<AudioSource>().isPlaying)
 							{
@@ -211,6 +212,7 @@ public class Drag6: MonoBehaviour
 								GameObject.Find("Mixing_S").GetComponent<AudioSource>().Stop();
 							}
 
+							Cursor.visible = true;
 							Destroy(GameObject.Find("F_P2").GetComponent<Drag6>());
 							GameManager.Instance.b_isF_P_2 = false;
 							GameManager.Instance.i_isNext2 = true;
@@ -238,6 +240,7 @@ public class Drag6: MonoBehaviour
 								GameObject.Find("Mixing_S").GetComponent<AudioSource>().Stop();
 							}
 
+							Cursor.visible = true;
 							Destroy(GameObject.Find("F_P3").GetComponent<Drag6>());
 							GameManager.Instance.b_isF_P_3 = false;
 							GameManager.Instance.i_isNext3 = true;
@@ -265,6 +268,7 @@ public class Drag6: MonoBehaviour
 								GameObject.Find("Mixing_S").GetComponent<AudioSource>().Stop();
 							}
 
+							Cursor.visible = true;
 							Destroy(GameObject.Find("F_P4").GetComponent<Drag6>());
 							GameManager.Instance.b_isF_P_4 = false;
 							GameManager.Instance.i_isNext4 = true;

@@ -65,7 +65,9 @@ public class Drag7: MonoBehaviour
 
 
 							// Removing the drag component fixes the tray in place. OnMouseUp will
-							// not run for it again, so it is not sent back to is_Old_Pos.
+							// not run for it again, so it is not sent back to is_Old_Pos, and the
+							// cursor is shown again here.
+							Cursor.visible = true;
 							Destroy(GameObject.Find("Tray_1").GetComponent<Drag7>());
 						}
 					}
@@ -186,12 +188,12 @@ public class Drag7: MonoBehaviour
 							if(GameManager.Instance.i_isFish==1)
 							{
 
-								// Scales are reset after the 0.6 by 0.7 used on the ladle, and
-								// then parented to Tray_1. The four-piece case uses a scale of 2
-								// in the tray's local space.
-								GameObject.Find("R_F_1").transform.localScale = new Vector2(1f,1f);
+								// Parented to Tray_1, then the 0.6 by 0.7 used on the ladle is
+								// reset in the tray's local space. The four-piece case uses a
+								// scale of 2 there.
 								GameObject.Find("R_F_1").transform.parent = GameObject.Find("Tray_1").transform;
 								GameObject.Find("R_F_1").transform.localPosition = new Vector2(-0.04788319f,0.1287538f);
+								GameObject.Find("R_F_1").transform.localScale = new Vector2(1f,1f);
 							}
 
 							else if(GameManager.Instance.i_isFish==2)

@@ -66,9 +66,10 @@ public class Drag8 : MonoBehaviour {
 
 							// Snaps the charcoal onto the grill. Destroying this Drag8 means its
 							// OnMouseUp no longer runs, so the charcoal stays here instead of
-							// returning.
+							// returning, and the cursor is shown again here.
 							GameObject.Find("Charcol").transform.position=new Vector2(0,-1.457343f);
 							GameObject.Find("Scene_8").GetComponent<SceneEight>().Charcol_Burned();
+							Cursor.visible = true;
 							Destroy(GameObject.Find("Charcol").GetComponent<Drag8>());
 						}
 					}

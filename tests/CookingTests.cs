@@ -43,6 +43,7 @@ public class CookingTests
         Assert.Contains("pos (-2.45, 0.45)", Play.Line(lines, "Laddle:"));
         Assert.Contains("parent -", Play.Line(lines, "R_F_5:"));
         Assert.Contains("pos (0.00, 8.00)", Play.Line(lines, "Next_Btn:"));
+        Assert.True(Cursor.visible);
 
         lines = Play.Run("Scene7", Fry, "wait 7", "click Retry_Btn", "wait 0.6", "wait 1", "show Tray_1");
         Assert.Equal(new[] { "scene Scene7", "scene Scene7" }, Play.Lines(lines, "scene").ToArray());
@@ -91,6 +92,9 @@ public class CookingTests
         Assert.Contains("playing True", Play.Line(lines, "GoodJob:"));
         Assert.Contains("pos (4.00, 2.50)", Play.Line(lines, "Next_Btn:"));
         Assert.Equal(new[] { "scene Scene8", "scene Scene9" }, Play.Lines(lines, "scene").ToArray());
+
+        Play.Run("Scene8", Fire);
+        Assert.True(Cursor.visible);
     }
 
     [Fact]

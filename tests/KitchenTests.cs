@@ -33,6 +33,7 @@ public class KitchenTests
         Assert.Contains("pos (8.00, 0.00)", Play.Lines(lines, "Mixer:")[1]);
         Assert.Contains("pos (4.00, 2.50)", Play.Line(lines, "Next_Btn:"));
         Assert.Equal(new[] { "Chartboost ad requested", "scene Scene4", "Fish :6" }, lines[^3..]);
+        Assert.True(Cursor.visible);
     }
 
     [Fact]
@@ -58,6 +59,7 @@ public class KitchenTests
         Assert.Contains("AdMob interstitial not loaded, none shown", lines);
         Assert.Contains("alpha 1.00", Play.Line(lines, "Mix:"));
         Assert.Equal(new[] { "scene Scene4", "scene Scene2", "scene Scene5" }, Play.Lines(lines, "scene").ToArray());
+        Assert.True(Cursor.visible);
     }
 
     [Fact]
@@ -93,6 +95,7 @@ public class KitchenTests
         Assert.Contains("pos (4.00, 1.50)", Play.Line(lines, "Next_Btn:"));
         Assert.Contains("pos (0.00, -0.50) scale (1.20, 1.20)", Play.Line(lines, "Bowl:"));
         Assert.Equal(new[] { "Chartboost ad requested", "scene Scene6", "Fish :6" }, lines[^3..]);
+        Assert.True(Cursor.visible);
     }
 
     [Fact]
@@ -124,5 +127,6 @@ public class KitchenTests
         Assert.Contains("AdMob interstitial not loaded, none shown", lines);
         Assert.Contains("alpha 1.00", Play.Line(lines, "Fry:"));
         Assert.Equal(new[] { "scene Scene6", "scene Scene2", "scene Scene7" }, Play.Lines(lines, "scene").ToArray());
+        Assert.True(Cursor.visible);
     }
 }
