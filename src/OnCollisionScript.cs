@@ -6,16 +6,27 @@ using System.Collections;
 /// number, 1 to 4, and 5 once all are placed.
 /// </summary>
 public class OnCollisionScript : MonoBehaviour {
+
+	// Set when Next_Btn_Call starts, so it starts once per visit.
+	bool b_isNext_Btn;
 	
 	// Use this for initialization
 	void Start () {
 		// Sets every piece's allow flag to true and the step to 1, so the first Update narrows the
-		// flags to piece 1 only.
+		// flags to piece 1 only. The cooking and ready flags that an earlier visit left are cleared.
 		GameManager.Instance.b_isF_G_01 =true;
     		GameManager.Instance.b_isF_G_02 =true;
     		GameManager.Instance.b_isF_G_03 =true;
     		GameManager.Instance.b_isF_G_04 =true;
 		GameManager.Instance.F_G=1;
+		GameManager.Instance.b_isF_G_1 =false;
+    		GameManager.Instance.b_isF_G_2 =false;
+    		GameManager.Instance.b_isF_G_3 =false;
+    		GameManager.Instance.b_isF_G_4 =false;
+		GameManager.Instance.b_isF_G_11 =false;
+    		GameManager.Instance.b_isF_G_22 =false;
+    		GameManager.Instance.b_isF_G_33 =false;
+    		GameManager.Instance.b_isF_G_44 =false;
 	}
 	void OnTriggerEnter(Collider collider){
 		// Only accepts "F_P1" while the step is 1 and its flag is set; a piece entering out of
@@ -77,9 +88,10 @@ public class OnCollisionScript : MonoBehaviour {
     			GameManager.Instance.b_isF_G_04 =true;
 		}
 
-		// F_G is set back to 1 only after the coroutine's half-second wait, so this starts a new
-		// coroutine on every frame until then and the sound plays once per start.
-		if (GameManager.Instance.F_G==5){
+		// F_G is set back to 1 only after the coroutine's half-second wait, and Drag8 sets it to 5
+		// again on each frame the picker stays over the tray, so b_isNext_Btn starts it only once.
+		if (GameManager.Instance.F_G==5 && !b_isNext_Btn){
+			b_isNext_Btn=true;
 			StartCoroutine("Next_Btn_Call");
 		}	
 	}

@@ -74,7 +74,7 @@ public class CookingTests
         string[] lines = Play.Run("Scene8", "wait 1.1", "show Hand_1", Fire, "show Fire_S", "show Charcol_Fired",
             "show Gril (1)", "show SmokeParticle", "show Picker", "show Table (1)", "press Picker", "move -4.8 -1.17", "show F_P1",
             "move 0 1.5", "wait 1", "show Gril_F_S", "wait 2.4", "show TaskParticle", "move 3 0.1", "release", "show F_P1",
-            Grill(-3.6f), Grill(-2.4f), Grill(-1.2f), "show F_P4", "wait 1", "show GoodJob", "show Next_Btn", "click Next_Btn", "wait 1.1");
+            Grill(-3.6f), Grill(-2.4f), Grill(-1.2f), "show F_P4", "wait 0.8", "show GoodJob", "show Next_Btn", "click Next_Btn", "wait 1.1");
         Assert.Contains("pos (-4.22, -1.12)", Play.Line(lines, "Hand_1:"));
         Assert.Contains("pos (0.00, -1.46)", Play.Line(lines, "Charcol:"));
         Assert.Contains("playing True", Play.Line(lines, "Fire_S:"));
@@ -103,6 +103,15 @@ public class CookingTests
         string[] lines = Play.Run("Scene8", Fire, Grill(-4.8f), "press Picker", "move -2.4 -1.17", "show F_P3", "release");
         Assert.Contains(" F_G :2", lines);
         Assert.Contains("parent Table (1)", Play.Line(lines, "F_P3:"));
+    }
+
+    [Fact]
+    public void PiecesLeftReadyByAnEarlierVisitAreNotSetOnTheTray()
+    {
+        string[] lines = Play.Run(g => g.b_isF_G_11 = g.b_isF_G_22 = g.b_isF_G_33 = g.b_isF_G_44 = true, "Scene8", Fire,
+            "press Picker", "move 3 0.1", "show F_P4", "release");
+        Assert.Contains("parent Table (1)", Play.Line(lines, "F_P4:"));
+        Assert.Empty(Play.Lines(lines, " F_G"));
     }
 
     [Fact]
