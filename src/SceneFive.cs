@@ -10,6 +10,13 @@ public class SceneFive : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         	
+        	// Clears the poured and mixed flags, so a value left set from an earlier visit does not
+        	// bring in the mixer or the bowl before the items are poured.
+        	GameManager.Instance.i_isNext1=false;
+        	GameManager.Instance.i_isNext2=false;
+        	GameManager.Instance.i_isNext3=false;
+        	GameManager.Instance.i_isNext4=false;
+        	GameManager.Instance.i_isNext5=false;
         	GameObject.Find ("Red_Particle").GetComponent<Renderer>().sortingOrder = 15;
         	GameObject.Find ("Salt_Particle").GetComponent<Renderer>().sortingOrder = 15;
         	GameObject.Find ("Corn_Particle").GetComponent<Renderer>().sortingOrder = 15;

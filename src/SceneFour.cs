@@ -13,6 +13,16 @@ public class SceneFour : MonoBehaviour {
 
         GameObject.Find ("TaskParticle").GetComponent<Renderer>().sortingOrder = 20;
 		
+		// Clears the ready and placed flags, so a value left set from an earlier visit does not
+		// let an uncoated piece onto the tray or bring in the next button early.
+		GameManager.Instance.b_isF_P_1=false;
+		GameManager.Instance.b_isF_P_2=false;
+		GameManager.Instance.b_isF_P_3=false;
+		GameManager.Instance.b_isF_P_4=false;
+		GameManager.Instance.i_isNext1=false;
+		GameManager.Instance.i_isNext2=false;
+		GameManager.Instance.i_isNext3=false;
+		GameManager.Instance.i_isNext4=false;
 		Debug.Log("Fish :"+GameManager.Instance.i_isFish);
 
 		iTween.MoveTo(GameObject.Find("Boat"),iTween.Hash("x",1.66856f,"y",1.412256f, "time", 1f, "easetype", iTween.EaseType.linear,"looptype", iTween.LoopType.pingPong));

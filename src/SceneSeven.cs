@@ -22,8 +22,9 @@ public class SceneSeven : MonoBehaviour
     {
 
         // Reset on every load, including the reload from Retry_Btn_Fun, so a retry starts with
-        // frying not done.
+        // frying not done and not under way.
         GameManager.Instance.b_isFry_Done = false;
+        GameManager.Instance.b_isFrying = false;
 
         Debug.Log("Fish :" + GameManager.Instance.i_isFish);
         // Order 25 draws the particles above the pieces, which are set to 16, and above the tray,

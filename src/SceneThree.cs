@@ -14,6 +14,12 @@ public class SceneThree : MonoBehaviour {
     Vector2 mouseposition;
 
     void Start() {
+        // Clears the flags that Update waits on, so a value left set from an earlier visit does
+        // not bring in the mixer or the next button before any egg is cracked.
+        GameManager.Instance.i_isNext1 = false;
+        GameManager.Instance.i_isNext2 = false;
+        GameManager.Instance.i_isNext3 = false;
+        GameManager.Instance.i_isNext4 = false;
         Debug.Log("Fish :" + GameManager.Instance.i_isFish);
         iTween.MoveTo(GameObject.Find("Boat"), iTween.Hash("x", 1.66856f, "y", 1.412256f, "time", 1f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong));
         StartCoroutine("Bowl_Call");

@@ -52,6 +52,13 @@ public class CookingTests
     }
 
     [Fact]
+    public void FryingLeftUnderWayDoesNotGoOnInTheNextVisit()
+    {
+        string[] lines = Play.Run(g => g.b_isFrying = true, "Scene7", "wait 0.5", "show F_P1");
+        Assert.Contains("alpha 1.00", Play.Line(lines, "F_P1:"));
+    }
+
+    [Fact]
     public void TheFriedFoodIsLiftedOnlyOnce()
     {
         string[] lines = Play.Run(g => g.i_isFish = 1, "Scene7", Fry, "press Laddle", "move 1.5 0", "move -2.6 -1.3",

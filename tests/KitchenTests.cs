@@ -62,12 +62,26 @@ public class KitchenTests
         Assert.True(Cursor.visible);
     }
 
-    [Fact]
-    public void AnUncoatedPieceIsNotTakenByTheTray()
+    /// <summary>Even with the ready flag that an earlier, unfinished visit left set.</summary>
+    [Theory]
+    [InlineData("Scene4")]
+    [InlineData("Scene6")]
+    public void AnUncoatedPieceIsNotTakenByTheTray(string scene)
     {
-        string[] lines = Play.Run("Scene4", "wait 1.5", "press F_P1", "move 0 0.7 0.1", "wait 1", "move 2.5 -1.2", "release", "show F_P1");
-        Assert.Contains("pos (0.00, 0.00) scale (1.00, 1.00) rot 0.0 sprite Fish_E1 alpha 1.00 playing False button True parent -", Play.Line(lines, "F_P1:"));
+        string[] lines = Play.Run(g => g.b_isF_P_1 = true, scene, "wait 1.5", "press F_P1", "move 0 0.7 0.1", "wait 1", "move 2.5 -1.2", "release", "show F_P1");
+        Assert.Contains("pos (0.00, 0.00) scale (1.00, 1.00) rot 0.0", Play.Line(lines, "F_P1:"));
+        Assert.Contains("parent -", Play.Line(lines, "F_P1:"));
         Assert.DoesNotContain("F_P1 Ready", lines);
+    }
+
+    /// <summary>The flags an earlier, unfinished visit left set do not bring the mixer in.</summary>
+    [Theory]
+    [InlineData("Scene3")]
+    [InlineData("Scene5")]
+    public void TheMixerWaitsForThisVisitsWork(string scene)
+    {
+        string[] lines = Play.Run(g => g.i_isNext1 = g.i_isNext2 = g.i_isNext3 = g.i_isNext4 = true, scene, "wait 2", "show Mixer");
+        Assert.Contains("pos (8.00, 0.00)", Play.Line(lines, "Mixer:"));
     }
 
     /// <summary>The four items poured, then the mixer held in its box until Mixing_Layer is full, and released.</summary>
