@@ -14,14 +14,13 @@ public class Click_Particle_Script : MonoBehaviour {
 		
 		if (Input.GetMouseButtonDown (0)) {
 						
-			mouseposition = Input.mousePosition;
 			mousex = Input.mousePosition.x;
 			mousey = Input.mousePosition.y;
 			
 			// Converts screen pixels to world units; z is dropped, so only x and y place the
 			// effect.
-			mouseposition = (Vector2)Camera.main.ScreenToWorldPoint (new Vector2 (mousex, mousey));
-			GameObject.Find ("Click_Particale").transform.localPosition = new Vector2 (mouseposition.x, mouseposition.y);
+			mouseposition = Camera.main.ScreenToWorldPoint (new Vector2 (mousex, mousey));
+			GameObject.Find ("Click_Particale").transform.localPosition = mouseposition;
 			GameObject.Find ("Click_Particale").GetComponent<ParticleSystem> ().Play ();
 			GameObject.Find ("Click_1").GetComponent<AudioSource> ().Play ();
 				}
