@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class OnPageFliped : MonoBehaviour
 {
-    int num;
+    int spreadNo;
     int pageNo;
 	private void Awake()
 	{
@@ -25,8 +25,8 @@ public class OnPageFliped : MonoBehaviour
 
     public void OnFliped_Fun()
     {
-        num++;
-        GameManager.Instance.PageNumber = num * 2;
+        spreadNo++;
+        GameManager.Instance.PageNumber = spreadNo * 2;
     }
 
 
@@ -85,7 +85,7 @@ public class OnPageFliped : MonoBehaviour
         // Scene2 loads for any page, and outside pages 1, 3 and 5 i_isFish keeps its earlier
         // value.
         Application.LoadLevel("Scene2");
-        Debug.Log("" + (GameManager.Instance.PageNumber-1));
+        Debug.Log("" + pageNo);
 
 		AdsHandler.Instance.ShowAdmobInterstitial();
 		GameManager.Instance.TimerObject = 60f;
