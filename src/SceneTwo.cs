@@ -26,11 +26,11 @@ public class SceneTwo : MonoBehaviour {
         iTween.MoveTo(GameObject.Find("Step_2"), iTween.Hash("x", 0f, "y", 0.5f, "time", 0.5f, "easetype", iTween.EaseType.easeOutBack));
         // Only the last step's move carries the completion callback, so the unlock runs once,
         // after all three steps are in place.
-        iTween.MoveTo(GameObject.Find("Step_3"), iTween.Hash("x", 3.2f, "y", 0.5f, "time", 0.5f, "easetype", iTween.EaseType.easeOutBack, "OnComplete", "Step_1_Activated", "onCompleteTarget", gameObject));
+        iTween.MoveTo(GameObject.Find("Step_3"), iTween.Hash("x", 3.2f, "y", 0.5f, "time", 0.5f, "easetype", iTween.EaseType.easeOutBack, "OnComplete", "Steps_Activated", "onCompleteTarget", gameObject));
 
     }
 
-    IEnumerator Step_1_Activated() {
+    IEnumerator Steps_Activated() {
         yield return new WaitForSeconds(0.5f);
         // The checks use >= and are independent, so reaching a higher step also keeps every
         // earlier step open.
@@ -46,7 +46,7 @@ public class SceneTwo : MonoBehaviour {
             GameObject.Find("Fry").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 1);
             GameObject.Find("Step_3").GetComponent<tk2dButton>().enabled = true;
         }
-        StartCoroutine(Step_1_Shakerepeat());
+        StartCoroutine(Steps_Shakerepeat());
 
     }
 
@@ -54,7 +54,7 @@ public class SceneTwo : MonoBehaviour {
     /// Restarts itself every second, giving a shake that never ends for each open step. It stops
     /// only when this object is destroyed, for example on a scene load.
     /// </summary>
-    IEnumerator Step_1_Shakerepeat() {
+    IEnumerator Steps_Shakerepeat() {
         if (GameManager.Instance.i_isStep >= 1) {
             iTween.ShakeRotation(GameObject.Find("Egg"), new Vector3(3, 3, 3), 1);
         }
@@ -65,7 +65,7 @@ public class SceneTwo : MonoBehaviour {
             iTween.ShakeRotation(GameObject.Find("Fry"), new Vector3(3, 3, 3), 1);
         }
         yield return new WaitForSeconds(1f);
-        StartCoroutine(Step_1_Shakerepeat());
+        StartCoroutine(Steps_Shakerepeat());
     }
 
     IEnumerator OnFliped_Fun(int select) {
