@@ -114,7 +114,7 @@ public class Drag : MonoBehaviour {
                                 Cursor.visible = true;
                                 Destroy(GameObject.Find("Mixer").GetComponent<Drag>());
                                 iTween.MoveTo(GameObject.Find("Mixer"), iTween.Hash("x", 8f, "time", 0.1f, "easetype", iTween.EaseType.easeInBack));
-                                GameManager.Instance.i_isNext4 = true;
+                                GameManager.Instance.b_isNext4 = true;
                                 if (GameObject.Find("Mixing_S").GetComponent<AudioSource>().isPlaying == true) {
                                     GameObject.Find("Mixing_S").GetComponent<AudioSource>().Stop();
                                 }

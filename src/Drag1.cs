@@ -172,7 +172,7 @@ public class Drag1 : MonoBehaviour {
                                 // Reparenting changes what localPosition means. OnMouseUp still
                                 // writes the saved is_Old_Pos into it, now relative to Tray_2.
                                 GameObject.Find("F_P1").transform.parent = GameObject.Find("Tray_2").transform;
-                                GameManager.Instance.i_isNext1 = true;
+                                GameManager.Instance.b_isNext1 = true;
                                 // Clearing the ready flag keeps a later frame from placing the
                                 // portion twice.
                                 GameManager.Instance.b_isF_P_1 = false;
@@ -205,7 +205,7 @@ public class Drag1 : MonoBehaviour {
                             {
                                 GameObject.Find("F_P2").transform.position = new Vector2(1.966159f, -1.587288f);
                                 GameObject.Find("F_P2").transform.parent = GameObject.Find("Tray_2").transform;
-                                GameManager.Instance.i_isNext2 = true;
+                                GameManager.Instance.b_isNext2 = true;
                                 GameManager.Instance.b_isF_P_2 = false;
                                 if (GameObject.Find("Mixing_S").GetComponent<AudioSource>().isPlaying)
                                 {
@@ -236,7 +236,7 @@ public class Drag1 : MonoBehaviour {
                                 // reads the flag, so the result is the same.
                                 GameObject.Find("F_P3").transform.position = new Vector2(3.12f, -1.587288f);
                                 GameObject.Find("F_P3").transform.parent = GameObject.Find("Tray_2").transform;
-                                GameManager.Instance.i_isNext3 = true;
+                                GameManager.Instance.b_isNext3 = true;
                                 if (GameObject.Find("Mixing_S").GetComponent<AudioSource>().isPlaying)
                                 {
                                     GameObject.Find("Mixing_S").GetComponent<AudioSource>().Stop();
@@ -264,7 +264,7 @@ public class Drag1 : MonoBehaviour {
                             {
                                 GameObject.Find("F_P4").transform.position = new Vector2(3.18f, -1.012712f);
                                 GameObject.Find("F_P4").transform.parent = GameObject.Find("Tray_2").transform;
-                                GameManager.Instance.i_isNext4 = true;
+                                GameManager.Instance.b_isNext4 = true;
                                 if (GameObject.Find("Mixing_S").GetComponent<AudioSource>().isPlaying)
                                 {
                                     GameObject.Find("Mixing_S").GetComponent<AudioSource>().Stop();

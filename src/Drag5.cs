@@ -199,7 +199,7 @@ public class Drag5 : MonoBehaviour {
                                 Cursor.visible = true;
                                 Destroy(GameObject.Find("Mixer").GetComponent<Drag5>());
                                 iTween.MoveTo(GameObject.Find("Mixer"), iTween.Hash("x", 8f, "time", .1f, "easetype", iTween.EaseType.easeInBack));
-                                GameManager.Instance.i_isNext5 = true;
+                                GameManager.Instance.b_isNext5 = true;
                                 if (GameObject.Find("Mixing_S").GetComponent<AudioSource>().isPlaying)
                                 {
                                     GameObject.Find("Mixing_S").GetComponent<AudioSource>().Stop();

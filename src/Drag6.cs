@@ -184,7 +184,7 @@ public class Drag6: MonoBehaviour
 							// The ready flag is cleared and the per-piece next flag is set. The
 							// next flag is the signal that this piece is finished.
 							GameManager.Instance.b_isF_P_1 = false;
-							GameManager.Instance.i_isNext1 = true;
+							GameManager.Instance.b_isNext1 = true;
 							
 						}
 					}
@@ -215,7 +215,7 @@ public class Drag6: MonoBehaviour
 							Cursor.visible = true;
 							Destroy(GameObject.Find("F_P2").GetComponent<Drag6>());
 							GameManager.Instance.b_isF_P_2 = false;
-							GameManager.Instance.i_isNext2 = true;
+							GameManager.Instance.b_isNext2 = true;
 						}
 					}
 				}
@@ -243,7 +243,7 @@ public class Drag6: MonoBehaviour
 							Cursor.visible = true;
 							Destroy(GameObject.Find("F_P3").GetComponent<Drag6>());
 							GameManager.Instance.b_isF_P_3 = false;
-							GameManager.Instance.i_isNext3 = true;
+							GameManager.Instance.b_isNext3 = true;
 						}
 					}
 				}
@@ -271,7 +271,7 @@ public class Drag6: MonoBehaviour
 							Cursor.visible = true;
 							Destroy(GameObject.Find("F_P4").GetComponent<Drag6>());
 							GameManager.Instance.b_isF_P_4 = false;
-							GameManager.Instance.i_isNext4 = true;
+							GameManager.Instance.b_isNext4 = true;
 						}
 					}
 				}

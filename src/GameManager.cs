@@ -11,12 +11,12 @@ public class GameManager   {
 
 	public int i_isStep=1;
 	public int PageNumber;
-	public bool i_isNext1;
-	public bool i_isNext2;
-	public bool i_isNext3;
-	public bool i_isNext4;
-	public bool i_isNext5;
-	public bool i_isNext6;
+	public bool b_isNext1;
+	public bool b_isNext2;
+	public bool b_isNext3;
+	public bool b_isNext4;
+	public bool b_isNext5;
+	public bool b_isNext6;
 
 
 	/// <summary>

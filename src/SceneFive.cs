@@ -12,11 +12,11 @@ public class SceneFive : MonoBehaviour {
         	
         	// Clears the poured and mixed flags, so a value left set from an earlier visit does not
         	// bring in the mixer or the bowl before the items are poured.
-        	GameManager.Instance.i_isNext1=false;
-        	GameManager.Instance.i_isNext2=false;
-        	GameManager.Instance.i_isNext3=false;
-        	GameManager.Instance.i_isNext4=false;
-        	GameManager.Instance.i_isNext5=false;
+        	GameManager.Instance.b_isNext1=false;
+        	GameManager.Instance.b_isNext2=false;
+        	GameManager.Instance.b_isNext3=false;
+        	GameManager.Instance.b_isNext4=false;
+        	GameManager.Instance.b_isNext5=false;
         	GameObject.Find ("Red_Particle").GetComponent<Renderer>().sortingOrder = 15;
         	GameObject.Find ("Salt_Particle").GetComponent<Renderer>().sortingOrder = 15;
         	GameObject.Find ("Corn_Particle").GetComponent<Renderer>().sortingOrder = 15;
@@ -105,7 +105,7 @@ public class SceneFive : MonoBehaviour {
 			iTween.ScaleTo(GameObject.Find("Item_1"),iTween.Hash("scale",new Vector3 (.8f,.8f,1f),"time",.5f,"easetype",iTween.EaseType.easeOutBack));
 			// Each ItemN_Rotate sets one of four flags at the end; Update acts only once all four
 			// are true.
-			GameManager.Instance.i_isNext1=true;
+			GameManager.Instance.b_isNext1=true;
 
 
 	}
@@ -132,7 +132,7 @@ public class SceneFive : MonoBehaviour {
 			iTween.MoveTo(GameObject.Find("Item_2"),iTween.Hash("x",-.66f,"y",0f,"time",1f,"isLocal", true,"easetype",iTween.EaseType.easeOutBack));
 			iTween.ScaleTo(GameObject.Find("Item_2"),iTween.Hash("scale",new Vector3 (.7f,.7f,1f),"time",.5f,"easetype",iTween.EaseType.easeOutBack));
 
-			GameManager.Instance.i_isNext2=true;
+			GameManager.Instance.b_isNext2=true;
 	}
 
 	public void Item_3_Rotate(){
@@ -161,7 +161,7 @@ public class SceneFive : MonoBehaviour {
 
 			iTween.MoveTo(GameObject.Find("Item_3"),iTween.Hash("x",1.41f,"y",0f,"time",1f,"isLocal", true,"easetype",iTween.EaseType.easeOutBack));
 			iTween.ScaleTo(GameObject.Find("Item_3"),iTween.Hash("scale",new Vector3 (.4f,.4f,1f),"time",.5f,"easetype",iTween.EaseType.easeOutBack));
-			GameManager.Instance.i_isNext3=true;
+			GameManager.Instance.b_isNext3=true;
 	}
 
 	public void Item_4_Rotate(){
@@ -192,7 +192,7 @@ public class SceneFive : MonoBehaviour {
 
 			iTween.MoveTo(GameObject.Find("Item_4"),iTween.Hash("x",3.44f,"y",0f,"time",1f,"isLocal", true,"easetype",iTween.EaseType.easeOutBack));
 			iTween.ScaleTo(GameObject.Find("Item_4"),iTween.Hash("scale",new Vector3 (.5f,.5f,1f),"time",.5f,"easetype",iTween.EaseType.easeOutBack));
-			GameManager.Instance.i_isNext4=true;
+			GameManager.Instance.b_isNext4=true;
 
 	}
 
@@ -212,21 +212,21 @@ public class SceneFive : MonoBehaviour {
         }
         	// The four flags are cleared in the same frame the mixer starts, so this branch runs
         	// once per set of four.
-        	if(GameManager.Instance.i_isNext1 && GameManager.Instance.i_isNext2 && GameManager.Instance.i_isNext3 && GameManager.Instance.i_isNext4){
+        	if(GameManager.Instance.b_isNext1 && GameManager.Instance.b_isNext2 && GameManager.Instance.b_isNext3 && GameManager.Instance.b_isNext4){
 				iTween.MoveTo(GameObject.Find("Hand_1"),iTween.Hash("x",8f,"time",.1f,"easetype",iTween.EaseType.easeInBack));
 				StartCoroutine("Mixer_Call");
-				GameManager.Instance.i_isNext1=false;
-				GameManager.Instance.i_isNext2=false;
-				GameManager.Instance.i_isNext3=false;
-				GameManager.Instance.i_isNext4=false;
+				GameManager.Instance.b_isNext1=false;
+				GameManager.Instance.b_isNext2=false;
+				GameManager.Instance.b_isNext3=false;
+				GameManager.Instance.b_isNext4=false;
 		}
-		// i_isNext5 is not set in this class; clearing it after use keeps the bowl and button from
-		// restarting each frame.
-		if(GameManager.Instance.i_isNext5){
+		// Drag5 sets b_isNext5 once the mixing is done; clearing it after use keeps the bowl and
+		// button from restarting each frame.
+		if(GameManager.Instance.b_isNext5){
 			     	iTween.MoveTo(GameObject.Find("Bowl"),iTween.Hash("x",0f,"y",-0.5f, "time", .5f, "easetype", iTween.EaseType.easeInBack ));
             				iTween.ScaleTo(GameObject.Find("Bowl"),iTween.Hash("scale",new Vector3 (1.2f,1.2f,1f),"time",1f,"easetype",iTween.EaseType.easeOutBack));
 				StartCoroutine("Next_Btn_Call");
-				GameManager.Instance.i_isNext5=false;
+				GameManager.Instance.b_isNext5=false;
 
 		}
 

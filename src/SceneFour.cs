@@ -19,10 +19,10 @@ public class SceneFour : MonoBehaviour {
 		GameManager.Instance.b_isF_P_2=false;
 		GameManager.Instance.b_isF_P_3=false;
 		GameManager.Instance.b_isF_P_4=false;
-		GameManager.Instance.i_isNext1=false;
-		GameManager.Instance.i_isNext2=false;
-		GameManager.Instance.i_isNext3=false;
-		GameManager.Instance.i_isNext4=false;
+		GameManager.Instance.b_isNext1=false;
+		GameManager.Instance.b_isNext2=false;
+		GameManager.Instance.b_isNext3=false;
+		GameManager.Instance.b_isNext4=false;
 		Debug.Log("Fish :"+GameManager.Instance.i_isFish);
 
 		iTween.MoveTo(GameObject.Find("Boat"),iTween.Hash("x",1.66856f,"y",1.412256f, "time", 1f, "easetype", iTween.EaseType.linear,"looptype", iTween.LoopType.pingPong));
@@ -105,12 +105,12 @@ public class SceneFour : MonoBehaviour {
         }
         	// Flags are cleared at once so the next button is brought in once rather than every
         	// frame.
-        	if(GameManager.Instance.i_isNext1 && GameManager.Instance.i_isNext2 && GameManager.Instance.i_isNext3 && GameManager.Instance.i_isNext4){
+        	if(GameManager.Instance.b_isNext1 && GameManager.Instance.b_isNext2 && GameManager.Instance.b_isNext3 && GameManager.Instance.b_isNext4){
 				StartCoroutine("Next_Btn_Call");
-				GameManager.Instance.i_isNext1=false;
-				GameManager.Instance.i_isNext2=false;
-				GameManager.Instance.i_isNext3=false;
-				GameManager.Instance.i_isNext4=false;
+				GameManager.Instance.b_isNext1=false;
+				GameManager.Instance.b_isNext2=false;
+				GameManager.Instance.b_isNext3=false;
+				GameManager.Instance.b_isNext4=false;
 		}
 		
 

@@ -13,8 +13,8 @@ public class SceneNin : MonoBehaviour {
 	void Start () {
         // Clears both pick flags so a value left set from an earlier run does not bring in the
         // next button before any pick.
-        GameManager.Instance.i_isNext1 = false;
-        GameManager.Instance.i_isNext2 = false;
+        GameManager.Instance.b_isNext1 = false;
+        GameManager.Instance.b_isNext2 = false;
         Debug.Log("Fish :" +GameManager.Instance.i_isFish);
         // i_isFish picks the sprite for F_P1; each dish has its own position or scale tweak so it
         // sits on the plate. Any value outside 1 to 6 leaves the object as it is in the scene.
@@ -90,7 +90,7 @@ public class SceneNin : MonoBehaviour {
 
         }
         // Raised even when select matched no case, so the next button appears anyway.
-        GameManager.Instance.i_isNext1 = true;
+        GameManager.Instance.b_isNext1 = true;
     }
 
     /// <summary>
@@ -117,18 +117,18 @@ public class SceneNin : MonoBehaviour {
                 iTween.MoveTo(GameObject.Find("Drink_1"), iTween.Hash("x", -10f, "y", -1.400f, "time", 0.5f, "delay", 0f, "easetype", iTween.EaseType.easeOutBack));
             break;
         }
-        GameManager.Instance.i_isNext2 = true;
+        GameManager.Instance.b_isNext2 = true;
     }
     void Update()
     {
         // Either pick raises a flag and this starts the button coroutine once, then clears both
         // flags so the next frame does not start it again; a second pick repeats the cheer and the
         // button slide.
-        if (GameManager.Instance.i_isNext1 == true || GameManager.Instance.i_isNext2 == true)
+        if (GameManager.Instance.b_isNext1 == true || GameManager.Instance.b_isNext2 == true)
         {
             StartCoroutine("Next_Btn_Call");
-            GameManager.Instance.i_isNext1 = false;
-            GameManager.Instance.i_isNext2 = false;
+            GameManager.Instance.b_isNext1 = false;
+            GameManager.Instance.b_isNext2 = false;
         }
     }
 

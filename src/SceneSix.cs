@@ -3,7 +3,7 @@ using System.Collections;
 
 /// <summary>
 /// Sorting scene: each of the four pieces gets Drag6 once the bowl and trays are in place. When all
-/// four i_isNext flags are set, Next_Btn appears.
+/// four b_isNext flags are set, Next_Btn appears.
 /// </summary>
 public class SceneSix : MonoBehaviour {
 	
@@ -18,10 +18,10 @@ public class SceneSix : MonoBehaviour {
         GameManager.Instance.b_isF_P_2 = false;
         GameManager.Instance.b_isF_P_3 = false;
         GameManager.Instance.b_isF_P_4 = false;
-        GameManager.Instance.i_isNext1 = false;
-        GameManager.Instance.i_isNext2 = false;
-        GameManager.Instance.i_isNext3 = false;
-        GameManager.Instance.i_isNext4 = false;
+        GameManager.Instance.b_isNext1 = false;
+        GameManager.Instance.b_isNext2 = false;
+        GameManager.Instance.b_isNext3 = false;
+        GameManager.Instance.b_isNext4 = false;
         Debug.Log("Fish :" + GameManager.Instance.i_isFish);
 
         iTween.MoveTo(GameObject.Find("Boat"), iTween.Hash("x", 1.66856f, "y", 1.412256f, "time", 1f,
@@ -124,13 +124,13 @@ public class SceneSix : MonoBehaviour {
         }
         // The flags are cleared in the same frame, so Next_Btn_Call starts once and not on every
         // frame.
-        if (GameManager.Instance.i_isNext1 && GameManager.Instance.i_isNext2 && GameManager.Instance.i_isNext3 && GameManager.Instance.i_isNext4)
+        if (GameManager.Instance.b_isNext1 && GameManager.Instance.b_isNext2 && GameManager.Instance.b_isNext3 && GameManager.Instance.b_isNext4)
         {
             StartCoroutine("Next_Btn_Call");
-            GameManager.Instance.i_isNext1 = false;
-            GameManager.Instance.i_isNext2 = false;
-            GameManager.Instance.i_isNext3 = false;
-            GameManager.Instance.i_isNext4 = false;
+            GameManager.Instance.b_isNext1 = false;
+            GameManager.Instance.b_isNext2 = false;
+            GameManager.Instance.b_isNext3 = false;
+            GameManager.Instance.b_isNext4 = false;
         }
     }
 

@@ -16,10 +16,10 @@ public class SceneThree : MonoBehaviour {
     void Start() {
         // Clears the flags that Update waits on, so a value left set from an earlier visit does
         // not bring in the mixer or the next button before any egg is cracked.
-        GameManager.Instance.i_isNext1 = false;
-        GameManager.Instance.i_isNext2 = false;
-        GameManager.Instance.i_isNext3 = false;
-        GameManager.Instance.i_isNext4 = false;
+        GameManager.Instance.b_isNext1 = false;
+        GameManager.Instance.b_isNext2 = false;
+        GameManager.Instance.b_isNext3 = false;
+        GameManager.Instance.b_isNext4 = false;
         Debug.Log("Fish :" + GameManager.Instance.i_isFish);
         iTween.MoveTo(GameObject.Find("Boat"), iTween.Hash("x", 1.66856f, "y", 1.412256f, "time", 1f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong));
         StartCoroutine("Bowl_Call");
@@ -71,9 +71,9 @@ public class SceneThree : MonoBehaviour {
         GameObject.Find("Yolk_1").GetComponent<tk2dSprite>().SetSprite("egg2");
         yield return new WaitForSeconds(0.5f);
         iTween.MoveTo(GameObject.Find("Egg1"), iTween.Hash("x", 8f, "time", 0.5f, "isLocal", true, "easetype", iTween.EaseType.easeOutBack));
-        // This is one of three flags that Update waits on. The mixer comes only when i_isNext1, 2
+        // This is one of three flags that Update waits on. The mixer comes only when b_isNext1, 2
         // and 3 are all true, in any order.
-        GameManager.Instance.i_isNext1 = true;
+        GameManager.Instance.b_isNext1 = true;
         Hand_Call_1();
     }
 
@@ -97,7 +97,7 @@ public class SceneThree : MonoBehaviour {
         GameObject.Find("Yolk_2").GetComponent<tk2dSprite>().SetSprite("egg2");
         yield return new WaitForSeconds(0.5f);
         iTween.MoveTo(GameObject.Find("Egg2"), iTween.Hash("x", 8f, "time", 0.5f, "isLocal", true, "easetype", iTween.EaseType.easeOutBack));
-        GameManager.Instance.i_isNext2 = true;
+        GameManager.Instance.b_isNext2 = true;
         Hand_Call_1();
     }
 
@@ -121,7 +121,7 @@ public class SceneThree : MonoBehaviour {
         GameObject.Find("Yolk_3").GetComponent<tk2dSprite>().SetSprite("egg2");
         yield return new WaitForSeconds(0.5f);
         iTween.MoveTo(GameObject.Find("Egg3"), iTween.Hash("x", 8f, "time", 0.5f, "isLocal", true, "easetype", iTween.EaseType.easeOutBack));
-        GameManager.Instance.i_isNext3 = true;
+        GameManager.Instance.b_isNext3 = true;
         Hand_Call_1();
     }
 
@@ -148,23 +148,23 @@ public class SceneThree : MonoBehaviour {
 
         // The three flags are reset straight after Mixer_Call starts. Otherwise this block would
         // start it again on every frame.
-        if (GameManager.Instance.i_isNext1 &&
-            GameManager.Instance.i_isNext2 &&
-            GameManager.Instance.i_isNext3) {
+        if (GameManager.Instance.b_isNext1 &&
+            GameManager.Instance.b_isNext2 &&
+            GameManager.Instance.b_isNext3) {
             iTween.MoveTo(GameObject.Find("Hand_1"), iTween.Hash("x", 8f, "time", 0.1f, "easetype", iTween.EaseType.easeInBack));
             StartCoroutine("Mixer_Call");
-            GameManager.Instance.i_isNext1 = false;
-            GameManager.Instance.i_isNext2 = false;
-            GameManager.Instance.i_isNext3 = false;
+            GameManager.Instance.b_isNext1 = false;
+            GameManager.Instance.b_isNext2 = false;
+            GameManager.Instance.b_isNext3 = false;
         }
 
-        // Drag sets i_isNext4 once the yolk layer is fully opaque. It is cleared here so the bowl
+        // Drag sets b_isNext4 once the yolk layer is fully opaque. It is cleared here so the bowl
         // move and the button only fire once.
-        if (GameManager.Instance.i_isNext4) {
+        if (GameManager.Instance.b_isNext4) {
             iTween.MoveTo(GameObject.Find("Bowl"), iTween.Hash("x", 0f, "y", -0.5f, "time", 0.5f, "easetype", iTween.EaseType.easeInBack));
             iTween.ScaleTo(GameObject.Find("Bowl"), iTween.Hash("scale", new Vector3(1.2f, 1.2f, 1f), "time", 1f, "easetype", iTween.EaseType.easeOutBack));
             StartCoroutine("Next_Btn_Call");
-            GameManager.Instance.i_isNext4 = false;
+            GameManager.Instance.b_isNext4 = false;
         }
     }
 

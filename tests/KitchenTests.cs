@@ -80,7 +80,7 @@ public class KitchenTests
     [InlineData("Scene5")]
     public void TheMixerWaitsForThisVisitsWork(string scene)
     {
-        string[] lines = Play.Run(g => g.i_isNext1 = g.i_isNext2 = g.i_isNext3 = g.i_isNext4 = true, scene, "wait 2", "show Mixer");
+        string[] lines = Play.Run(g => g.b_isNext1 = g.b_isNext2 = g.b_isNext3 = g.b_isNext4 = true, scene, "wait 2", "show Mixer");
         Assert.Contains("pos (8.00, 0.00)", Play.Line(lines, "Mixer:"));
     }
 
