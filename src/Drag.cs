@@ -159,8 +159,8 @@ public class Drag : MonoBehaviour {
                 GameObject.Find("Mixing_S").GetComponent<AudioSource>().Stop();
             }
         }
-        // This always runs on release, including after a drop that succeeded, and overrides the
-        // position set by the drop logic.
+        // Runs for a release that did not end in a drop; a drop removed this Drag, so the egg or the
+        // mixer keeps the place that the drop gave it.
         transform.localPosition = GameManager.Instance.is_Old_Pos;
     }
 

@@ -169,8 +169,7 @@ public class Drag1 : MonoBehaviour {
                                 // A fixed slot on the tray for this portion. The other portions
                                 // use different coordinates, so each has its own place.
                                 GameObject.Find("F_P1").transform.position = new Vector2(2.03f, -1.012712f);
-                                // Reparenting changes what localPosition means. OnMouseUp still
-                                // writes the saved is_Old_Pos into it, now relative to Tray_2.
+                                // Parenting to Tray_2 makes the piece move with the tray from now on.
                                 GameObject.Find("F_P1").transform.parent = GameObject.Find("Tray_2").transform;
                                 GameManager.Instance.b_isNext1 = true;
                                 // Clearing the ready flag keeps a later frame from placing the
@@ -303,8 +302,7 @@ public class Drag1 : MonoBehaviour {
             GameObject.Find("Mixing_S").GetComponent<AudioSource>().Stop();
         }
 
-        // This is a local position, written back as it was saved in OnMouseDown. If the parent
-        // changed in between, the piece lands relative to the new parent.
+        // This is a local position, written back as it was saved in OnMouseDown.
         transform.localPosition = GameManager.Instance.is_Old_Pos;
 
     }

@@ -20,7 +20,7 @@ public class GameManager   {
 
 
 	/// <summary>
-	/// Written by Drag8 on mouse down and read back on mouse up.
+	/// Written by each drag script on mouse down and read back on mouse up.
 	/// </summary>
 	public Vector3 is_Old_Pos;
 

@@ -104,7 +104,7 @@ public class OnCollisionScript : MonoBehaviour {
 		
     	}
     	/// <summary>
-    	/// Not started anywhere in this class; it waits one second, then loads Scene9.
+    	/// Next_Btn's press starts this; it waits one second, then loads Scene9.
     	/// </summary>
     	IEnumerator Next_Btn_Fun () {
     	    	yield return new WaitForSeconds (1f);

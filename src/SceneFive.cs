@@ -73,8 +73,6 @@ public class SceneFive : MonoBehaviour {
 	}
 	public void Item_1_Rotate(){
 		
-            	// The tween key is written "OnComplete" here, unlike "oncomplete" in the other
-            	// scenes.
             	iTween.RotateTo(GameObject.Find("Item_1"),iTween.Hash("z",50f,"easetype",iTween.EaseType.easeOutBack,"OnComplete","Red_Partical_Start","onCompleteTarget",gameObject,"time",0.5f));
 	}
 	IEnumerator Red_Partical_Start(){

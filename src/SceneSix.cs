@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Sorting scene: each of the four pieces gets Drag6 once the bowl and trays are in place. When all
+/// Coating scene: each of the four pieces gets Drag6 once the bowl and trays are in place. When all
 /// four b_isNext flags are set, Next_Btn appears.
 /// </summary>
 public class SceneSix : MonoBehaviour {
