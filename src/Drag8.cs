@@ -180,7 +180,7 @@ public class Drag8 : MonoBehaviour {
 			}
 		}
 		//--------------------------------Picker----------------------------
-		//--------------------------------Move the ---------------------
+		//--------------------------------Move the piece to the tray---------------------
 		if (gameObject.transform.position.x > 1.6f) {
 			if (gameObject.transform.position.x < 4.22f) {
 				if (gameObject.transform.position.y > -0.59f) {
@@ -225,7 +225,7 @@ public class Drag8 : MonoBehaviour {
 				}
 			}
 		}
-		//--------------------------------Move the ---------------------
+		//--------------------------------Move the piece to the tray---------------------
 	}
 
 	void OnMouseUp()
